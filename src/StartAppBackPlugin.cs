@@ -1,0 +1,16 @@
+using StartApp;
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour with no startup or per-frame work.
+/// </summary>
+public class StartAppBackPlugin : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
