@@ -7,13 +7,8 @@ using UnityEngine;
 public delegate void CollideIvent (Collider other, Transform parent);
 
 
-public class CollideListener : MonoBehaviour
+public partial class CollideListener : MonoBehaviour
 {
-    public static CollideListener instance;
-    void Awake()  
-    {
-        instance = this;
-    }
     void OnTriggerEnter(Collider other) 
     {
         // Raises the event only when it has subscribers. Exit is declared but never raised here.
@@ -22,8 +17,5 @@ public class CollideListener : MonoBehaviour
             Enter(other, transform.parent);
         }
     }
-
-    public event CollideIvent Enter;
-    public event CollideIvent Exit;
 
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CollideListener : MonoBehaviour {
+public partial class CollideListener : MonoBehaviour {
 
 
 	/// <summary>

@@ -136,7 +136,7 @@ public class GUIgamePlayChanger : MonoBehaviour
         // The up button takes the forward face and the center takes the top face, matching
         // SetSpriteBtns.
         upColor = Sides.instance.ForwardColor;
-        downColor = Sides.instance.DownColor;
+        downColor = Sides.instance.BackColor;
         centerColor = Sides.instance.UpColor;
     }
 

@@ -38,6 +38,7 @@ public class LevelManager : MonoBehaviour
 
     private void RefreshUnlockData()
     {
+        lastUnlockedLevel = PlayerPrefs.GetInt("lastUnlockedLevel", lastUnlockedLevel);
     }
 
     private void SetupDemo()
@@ -93,6 +94,7 @@ public class LevelManager : MonoBehaviour
         if (nextLevel >= lastUnlockedLevel)
         {
             lastUnlockedLevel = nextLevel;
+            PlayerPrefs.SetInt("lastUnlockedLevel", lastUnlockedLevel);
         }
 
         if (GamePlayGUIView.instance)
