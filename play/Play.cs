@@ -95,13 +95,17 @@ public static class Play
         {
             Vector3 at = LoadLevelModules.instance.GetPlayer().transform.position;
             parts.Add($"cube at ({Math.Round(at.x)}, {Math.Round(at.z)})");
+            var follow = GameObject.Find("GamePlayCamera")?.GetComponent<SmoothFollowCSharp>();
+            if (follow != null) parts.Add("camera height " + follow.height);
+            if (Time.timeScale == 0) parts.Add("paused");
+            var fps = GameObject.Find("fps");
+            if (fps != null && Counters.instance) parts.Add($"{fps.GetComponent<GUIText>().text} | time {Counters.instance.GetTimer()} s");
             foreach (string button in new[] { "btn_up", "btn_down", "btn_left", "btn_right", "btn_center" })
             {
                 var sprite = GameObject.Find(button)?.GetComponent<UISprite>();
                 if (sprite != null) parts.Add($"{button} {sprite.spriteName} {sprite.color}");
             }
         }
-        if (Time.timeScale == 0) parts.Add("paused");
         return string.Join(" | ", parts);
     }
 }

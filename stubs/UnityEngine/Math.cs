@@ -93,7 +93,7 @@ namespace UnityEngine
                 Vector3 r = this * Vector3.right, u = this * Vector3.up, f = this * Vector3.forward;
                 // The columns of the rotation matrix are r, u and f; Euler gives Ry * Rx * Rz.
                 float m12 = f.y, m02 = f.x, m22 = f.z, m10 = r.y, m11 = u.y;
-                double ax = Math.Asin(Math.Clamp(-m12, -1f, 1f)), ay, az;
+                double ax = Math.Atan2(-m12, Math.Sqrt(m10 * m10 + m11 * m11)), ay, az;
                 if (Math.Abs(m12) < 0.99999f)
                 {
                     ay = Math.Atan2(m02, m22);
