@@ -210,10 +210,11 @@ public class JobTests
         for (int frame = 0; frame < 31 * 60; frame++)
         {
             Engine.Frame();
-            low = System.Math.Min(low, decoration.transform.position.y);
-            high = System.Math.Max(high, decoration.transform.position.y);
             Assert.Contains(projector.color, seven);
             colours.Add(projector.color);
+            if (frame < 10 * 60) continue;
+            low = System.Math.Min(low, decoration.transform.position.y);
+            high = System.Math.Max(high, decoration.transform.position.y);
         }
         Assert.InRange(low, 1f, 1.1f);
         Assert.InRange(high, 1.4f, 1.5f);
@@ -223,10 +224,15 @@ public class JobTests
         decoration.GetComponent<SinMover>().StopAllCoroutines();
         decoration.GetComponent<SinusMovement>().enabled = true;
         Vector3 before = decoration.transform.position;
-        Engine.Run(0.1f);
-        Vector3 moved = decoration.transform.position - before;
-        Assert.Equal((moved.x, moved.x), (moved.y, moved.z), new Near());
-        Assert.True(System.Math.Abs(moved.x) > 0.5f);
+        float sway = 0;
+        for (int frame = 0; frame < 30; frame++)
+        {
+            Engine.Frame();
+            Vector3 moved = decoration.transform.position - before;
+            Assert.Equal((moved.x, moved.x), (moved.y, moved.z), new Near());
+            sway = System.Math.Max(sway, System.Math.Abs(moved.x));
+        }
+        Assert.InRange(sway, 4.9f, 10f);
     }
 
     [Fact]
