@@ -6,7 +6,7 @@ public class UISprite : MonoBehaviour
 {
     public string spriteName = "";
     public Color color = Color.white;
-    public int width, height;
+    int width, height;
 
     public void SetDimensions(int w, int h)
     {

@@ -184,7 +184,7 @@ namespace UnityEngine
             catch (Exception e)
             {
                 done = true;
-                Debug.LogError(e.ToString());
+                Debug.LogError(e.GetType().Name + ": " + e.Message + " (in a coroutine of " + owner.GetType().Name + ")");
             }
             if (done) owner.coroutines.Remove(this);
         }

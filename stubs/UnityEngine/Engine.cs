@@ -72,7 +72,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.LogError(e.InnerException.ToString());
+                Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (in " + behaviour.GetType().Name + "." + message + ")");
             }
             return true;
         }
