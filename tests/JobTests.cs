@@ -98,6 +98,7 @@ public class JobTests
         Game.InLevel();
         Vector3 follower = Game.Find("Follower").transform.position, light = Game.Find("GridLight").transform.position;
         Game.Do("click btn_right");
+        Assert.True(Game.Find("GridLight").transform.position.x > light.x);
         Game.Do("up");
         Assert.Equal((1f, 1 / 1.8f, 1f), (Game.Cube.position.x, Game.Cube.position.y, Game.Cube.position.z), new Near());
         Assert.All(new[] { Game.Cube.eulerAngles.x, Game.Cube.eulerAngles.y, Game.Cube.eulerAngles.z }, a => Assert.InRange((a + 0.01f) % 90, 0, 0.02f));
