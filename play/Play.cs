@@ -43,16 +43,19 @@ public static class Play
         string argument = words.Length > 1 ? words[1].Trim() : "";
         float seconds = 1;
         if (words[0] == "quit") return false;
-        if (words[0] == "click") Click(argument, "OnClick");
-        else if (words[0] == "center") Center(argument);
-        else if (words[0] == "wait" && !float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+        if (words[0] == "wait")
         {
-            Console.WriteLine("wait takes a number of seconds");
-            return true;
+            if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+            {
+                Console.WriteLine("wait takes a number of seconds");
+                return true;
+            }
         }
+        else if (words[0] == "click") Click(argument, "OnClick");
+        else if (words[0] == "center") Center(argument);
         else if (keys.TryGetValue(words[0], out var key)) Input.Press(key);
         else if (menu.TryGetValue(words[0], out var message)) Click("GUI", message);
-        else if (words[0] != "wait")
+        else
         {
             Console.WriteLine("unknown command: " + words[0] + " (up down left right space, click NAME, " +
                 string.Join(" ", menu.Keys) + ", center N, wait SECONDS, quit)");

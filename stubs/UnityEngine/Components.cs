@@ -78,12 +78,13 @@ namespace UnityEngine
         /// <summary>Moves falling bodies, then sends OnTriggerEnter and OnTriggerExit for boxes that begin or stop overlapping.</summary>
         internal static void Step()
         {
-            foreach (var body in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).Where(b => !b.isKinematic))
+            var active = Engine.objects.Where(o => o.activeInHierarchy).ToList();
+            foreach (var body in active.SelectMany(o => o.components.OfType<Rigidbody>()).Where(b => !b.isKinematic))
             {
                 body.velocity += gravity * Time.deltaTime;
                 body.transform.position += body.velocity * Time.deltaTime;
             }
-            var boxes = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider>()).Where(b => b.enabled).ToList();
+            var boxes = active.SelectMany(o => o.components.OfType<BoxCollider>()).Where(b => b.enabled).ToList();
             var worlds = boxes.Select(World).ToList();
             var now = new HashSet<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < boxes.Count; i++)
@@ -98,10 +99,14 @@ namespace UnityEngine
 
         static void Tell((BoxCollider a, BoxCollider b) pair, string message)
         {
-            foreach (var behaviour in pair.a.gameObject.components.OfType<MonoBehaviour>().Where(b => b.awake && b.gameObject.activeInHierarchy).ToList())
-                Engine.Send(behaviour, message, pair.b);
-            foreach (var behaviour in pair.b.gameObject.components.OfType<MonoBehaviour>().Where(b => b.awake && b.gameObject.activeInHierarchy).ToList())
-                Engine.Send(behaviour, message, pair.a);
+            Tell(pair.a, pair.b, message);
+            Tell(pair.b, pair.a, message);
+        }
+
+        static void Tell(BoxCollider to, BoxCollider other, string message)
+        {
+            foreach (var behaviour in to.gameObject.components.OfType<MonoBehaviour>().Where(b => b.awake && b.gameObject.activeInHierarchy).ToList())
+                Engine.Send(behaviour, message, other);
         }
 
         /// <summary>The box's centre and half axes in the world, through the parent chain.</summary>

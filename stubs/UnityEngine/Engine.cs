@@ -90,7 +90,8 @@ namespace UnityEngine
             Input.NextFrame();
             Application.LoadPending();
             Time.Advance();
-            for (var fresh = behaviours.Where(b => b.live && !b.started).ToList(); fresh.Count > 0; fresh = behaviours.Where(b => b.live && !b.started).ToList())
+            List<MonoBehaviour> fresh;
+            while ((fresh = behaviours.Where(b => b.live && !b.started).ToList()).Count > 0)
                 foreach (var behaviour in fresh)
                 {
                     behaviour.started = true;
@@ -116,8 +117,7 @@ namespace UnityEngine
         {
             foreach (var obj in destroyQueue.ToList())
             {
-                GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-                if (obj is GameObject && go) DestroyNow(go);
+                if (obj is GameObject go) { if (go) DestroyNow(go); }
                 else if (obj is Component component) { component.destroyed = true; if (component is MonoBehaviour b) Refresh(b); }
             }
             destroyQueue.Clear();
@@ -230,7 +230,6 @@ namespace UnityEngine
             pending = null;
             foreach (var root in Engine.objects.Where(o => o.transform.parent == null && !o.keep).ToList())
                 Engine.DestroyNow(root);
-            Engine.behaviours.RemoveAll(b => b.destroyed);
             loadedLevelName = name;
             Engine.Build(() => { scenes[name](); return null; });
         }
