@@ -67,12 +67,11 @@ public class GridLightMover : MonoBehaviour
         val += value * speed * Time.deltaTime;
         transform.position = new Vector3(val, transform.position.y, transform.position.z);
     }
-    /// <summary>
-    /// Unlike the other directions, this one does not wrap through ClumpValue.
-    /// </summary>
     private void MoveLeft()
     {
         float val = transform.position.x;
+
+        val = ClumpValue(val);
 
         val -= value * speed * Time.deltaTime;
         transform.position = new Vector3(val, transform.position.y, transform.position.z);

@@ -84,6 +84,14 @@ public class RuleTests
     }
 
     [Fact]
+    public void GridLight_drifting_left_wraps_to_the_other_side_past_minus_50()
+    {
+        Game.InLevel();
+        Game.Do("left", "wait 300");
+        Assert.InRange(Game.Find("GridLight").transform.position.x, 0, 50);
+    }
+
+    [Fact]
     public void The_portal_waits_for_the_last_waypoint()
     {
         Game.InLevel();
