@@ -11,9 +11,8 @@ public class Counters : MonoBehaviour
     public int GetTimer()
     {
         // Whole seconds since load or last reset, rounded to nearest, e.g. 12.6 gives 13.
-        // Convert.ToInt16 throws above 32767.
         float rnd = Mathf.Round(fTimer);
-        int minutes = System.Convert.ToInt16(rnd);
+        int minutes = System.Convert.ToInt32(rnd);
         return minutes;
     }
 

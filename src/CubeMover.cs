@@ -64,13 +64,12 @@ public class CubeMover : MonoBehaviour
     }
     public Transform GetPlayerTransform()
     {
-        // This is the mover's own transform, not a copy. Setting its position moves this object to
-        // the origin.
+        // With no player, the mover's own transform stands in, moved to the origin.
         Transform nullTr = transform;
-        nullTr.position=Vector3.zero;
 
         if (!CheckPlayer())
         {
+            nullTr.position=Vector3.zero;
 
             Debug.LogError("cant get player transform");
             return nullTr;

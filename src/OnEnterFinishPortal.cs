@@ -24,6 +24,7 @@ public class OnEnterFinishPortal : MonoBehaviour {
 	{
 		if(inPortal)
 			return;
+		inPortal = true;
 
 		Debug.LogError("player in portal");
 		// Without the LevelManager singleton nothing is unlocked.

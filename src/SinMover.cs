@@ -17,6 +17,7 @@ public class SinMover : MonoBehaviour {
 		startFrom = transform.position;
 
 		vectorSum = transform.position + vectorTo;
+		isAllowMove = true;
 		StartCoroutine(RandomTimeMovement());
 	}
 
@@ -55,8 +56,14 @@ public class SinMover : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Start runs only once, so re-enabling does not restart the motion.
+	/// Start runs only once, so re-enabling after it restarts the motion here.
 	/// </summary>
+	void OnEnable()
+	{
+		if(isAllowMove)
+			StartCoroutine(StartMove());
+	}
+
 	void OnDisable()
 	{
 		StopAllCoroutines();

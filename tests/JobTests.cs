@@ -136,6 +136,7 @@ public class JobTests
         Assert.False(Game.Shown("Point5"));
         var portal = Game.Find("WhitePortal").transform;
         Assert.Equal((1f, 6f), (portal.position.x, portal.position.z), new Near());
+        Assert.True(Vector3.Distance(Game.Cube.position, Game.Find("Mover").transform.position) < 0.001f);
         Game.Do("wait 2");
         Assert.InRange(portal.localScale.x, 6f, 6.5f);
         Assert.Contains("sound: PortalWait", Game.Log.ToString());
@@ -147,6 +148,8 @@ public class JobTests
         Game.InLevel();
         Game.Do("up", "right", "wait 3", "up", "up");
         Assert.Contains("windows: wnd_nextLevel wnd_miniHelp | next level 1 |", Play.State());
+        Game.Do("down", "up");
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Game.Log.ToString(), "player in portal"));
         Game.Do("click btn_playNext");
         Assert.StartsWith("scene Level_1 | windows:  | cube at (0, 0)", Play.State());
     }
