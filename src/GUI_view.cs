@@ -19,7 +19,7 @@ public class GUI_view : MonoBehaviour
         Application.OpenURL("http://studio-blog.example/");    
     }
 
-    public void GotoBlockShow()
+    public void GotoBlogShow()
     {
         if (GotoBlog)
         {
@@ -31,7 +31,7 @@ public class GUI_view : MonoBehaviour
         }
     }
 
-    public void GotoBlockHide()
+    public void GotoBlogHide()
     {
         if (GotoBlog)
         {
@@ -137,7 +137,7 @@ public class GUI_view : MonoBehaviour
         SetupWindows();
         ShowWindow("Wnd_Root");
 
-        GotoBlockHide();
+        GotoBlogHide();
 	}
 
     void Awake()

@@ -42,7 +42,7 @@ public class GridLightMover : MonoBehaviour
     {
         float val = transform.position.z;
 
-        val = ClumpValue(val);
+        val = WrapValue(val);
 
         // With value 0.1 and speed 2, that is 0.2 units per second.
         val += value * speed * Time.deltaTime;
@@ -53,7 +53,7 @@ public class GridLightMover : MonoBehaviour
     {
         float val = transform.position.z;
 
-        val = ClumpValue(val);
+        val = WrapValue(val);
 
         val -= value * speed * Time.deltaTime;
         transform.position = new Vector3(transform.position.x, transform.position.y, val);
@@ -62,7 +62,7 @@ public class GridLightMover : MonoBehaviour
     {
         float val = transform.position.x;
 
-        val = ClumpValue(val);
+        val = WrapValue(val);
 
         val += value * speed * Time.deltaTime;
         transform.position = new Vector3(val, transform.position.y, transform.position.z);
@@ -71,7 +71,7 @@ public class GridLightMover : MonoBehaviour
     {
         float val = transform.position.x;
 
-        val = ClumpValue(val);
+        val = WrapValue(val);
 
         val -= value * speed * Time.deltaTime;
         transform.position = new Vector3(val, transform.position.y, transform.position.z);
@@ -79,7 +79,7 @@ public class GridLightMover : MonoBehaviour
     /// <summary>
     /// The value wraps to the opposite side when it goes past ±50. For example, 50.01 becomes -49.
     /// </summary>
-    private float ClumpValue(float value)
+    private float WrapValue(float value)
     {
         if (value > 50)
         {

@@ -62,7 +62,7 @@ public class LevelManager : MonoBehaviour
         // is 31.
         if (this.lastUnlockedLevel >= LevelsInDemo - 1)
         {
-            GUI_view.instance.GotoBlockShow();    
+            GUI_view.instance.GotoBlogShow();    
         }
 
 	}
