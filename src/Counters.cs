@@ -11,9 +11,7 @@ public class Counters : MonoBehaviour
     public int GetTimer()
     {
         // Whole seconds since load or last reset, rounded to nearest, e.g. 12.6 gives 13.
-        float rnd = Mathf.Round(fTimer);
-        int minutes = System.Convert.ToInt32(rnd);
-        return minutes;
+        return System.Convert.ToInt32(Mathf.Round(fTimer));
     }
 
     public int GetSteps() 

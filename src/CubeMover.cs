@@ -123,8 +123,7 @@ public class CubeMover : MonoBehaviour
     }
     void OnStartMovement()
     {
-        Vector3 vect3 = new Vector3();
-        vect3 = playerObj.transform.position;
+        Vector3 vect3 = playerObj.transform.position;
         // Drops the trail tile to 0.1 above the cube's bottom face. With a height of 1 it sits 0.4
         // below the centre.
         vect3 = new Vector3(vect3.x, vect3.y - playerObj.transform.localScale.y/2 + 0.1f, vect3.z);
@@ -242,7 +241,6 @@ public class CubeMover : MonoBehaviour
         // steps is shorter than a frame, so the speed depends on the frame rate.
         var tSteps = Mathf.Ceil(aDuration * 30);
         var tAngle = aAngle / tSteps;
-        Vector3 pos = new Vector3(0f, 0f, 0f);
         for (var i = 1; i <= tSteps; i++)
         {
             playerObj.transform.RotateAround(aroundPoint, axis, tAngle);
@@ -250,7 +248,7 @@ public class CubeMover : MonoBehaviour
         }
         // Snaps the pivot back to the cube centre, ready for the next edge offset.
         targetPoint.transform.position = playerObj.transform.position;
-        pos = playerObj.transform.position;
+        Vector3 pos = playerObj.transform.position;
         // Resets the height to the starting y, which removes float drift from RotateAround.
         pos.y = startY;
         playerObj.transform.position = pos;

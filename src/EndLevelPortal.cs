@@ -75,7 +75,7 @@ public class EndLevelPortal : MonoBehaviour
 
 
         // Starts from zero scale so the portal grows in.
-        portaGameObject.transform.localScale = new Vector3(0, 0, 0);
+        portaGameObject.transform.localScale = Vector3.zero;
 
         float oldScale = 6;
         float beginScale = 0;

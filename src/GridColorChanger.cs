@@ -39,10 +39,8 @@ public class GridColorChanger : MonoBehaviour
                 SetProejctorComponent();
                 return;
             }
-            Color clr = new Color();
-            clr =Sides.instance.UpColor;
             // Writing material.color makes a per-instance copy of the material.
-            projector.material.color = clr;
+            projector.material.color = Sides.instance.UpColor;
 
         }
         else 

@@ -72,10 +72,7 @@ public class SelectLevelGrid : MonoBehaviour
     private Transform RefreshLastLevelItemUnblocked()
     {
         // Looks up the direct child named by the index; returns null if there is none.
-        Transform trans = this.transform.FindChild(LevelManager.instance.GetLastUnlockedLevel().ToString());
-
- 
-        return trans;
+        return this.transform.FindChild(LevelManager.instance.GetLastUnlockedLevel().ToString());
     }
 
     private void LoadOneLevelItem(int numLevel, bool isUnlocked)
@@ -111,8 +108,7 @@ public class SelectLevelGrid : MonoBehaviour
         }
 
         // Throws if nothing is centered yet.
-        string name = uiCenterOnChild.centeredObject.name;
-        return name;
+        return uiCenterOnChild.centeredObject.name;
     }
 
     private void SetUIGrid()

@@ -38,7 +38,7 @@ public class SidesOrientation : MonoBehaviour
     int ParseName(string value)
     {
         int i = 0;
-        bool r = int.TryParse(value, out i);
+        int.TryParse(value, out i);
         return i;
     
     }

@@ -49,8 +49,7 @@ public class SinMover : MonoBehaviour {
 
 	void SwapVectors()
 	{
-		Vector3 temp = new Vector3(0f, 0f, 0f);
-		temp = vectorSum;
+		Vector3 temp = vectorSum;
 		vectorSum = startFrom;
 		startFrom = temp;
 	}
