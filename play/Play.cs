@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The typed commands of shared/scenes.md: each presses a key, clicks an NGUI button or swipes the
+/// The typed commands of the README: each presses a key, clicks an NGUI button or swipes the
 /// carousel, then one second of frames runs. The game's own components do the rest.
 /// </summary>
 public static class Play

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The engine's part that the editor holds: the scenes and prefabs of shared/scenes.md, built from
+/// The engine's part that the editor holds: the game's scenes and prefabs, built from
 /// the game's own components and registered with the engine by the names the game loads them by.
 /// One layout serves every level.
 /// </summary>

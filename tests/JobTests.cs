@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test for each job of shared/jobs.md, through play/'s scenes and commands.</summary>
+/// <summary>One test for each job the game offers, through play/'s scenes and commands.</summary>
 public class JobTests
 {
     static readonly Color Red = Color.red, Green = Color.green, Blue = Color.blue, Yellow = Color.yellow, Cyan = Color.cyan;
